@@ -52,9 +52,7 @@ public class spaceship : MonoBehaviour
             moveDirection = transform.TransformDirection(moveDirection);
         moveDirection *= speed;
 
-        // speed is applied twice, so the rate is speed squared: 25 units per second at rest speed,
-        // 625 with LeftAlt and 0.25 with RightAlt.
-        transform.position += (moveDirection * speed * Time.deltaTime);
+        transform.position += (moveDirection * Time.deltaTime);
 
         
     }

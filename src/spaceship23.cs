@@ -63,9 +63,9 @@ public class spaceship23 : MonoBehaviour
         if(Input.GetButton("Jump"))
         {
             moveUpAndDown.y = jumpSpeed;
-            // Subtracting a negative term adds: at speed 5 and 60 fps, y = 2 + 10·5/60 ≈ 2.83, a
-            // rise of about 0.047 units this frame.
-            moveUpAndDown.y -= gravity * -speed * Time.deltaTime;       //speed as gravity always pulls down. 
+            // At speed 5 and 60 fps, y = 2 - 10·5/60 ≈ 1.17, so Jump raises the object by about
+            // 0.019 units a frame.
+            moveUpAndDown.y -= gravity * speed * Time.deltaTime;       //speed as gravity always pulls down. 
             controller.Move(moveUpAndDown * Time.deltaTime);
 
         }

@@ -28,6 +28,7 @@ public class spawnerOfBalls : MonoBehaviour
         // The coroutine is started by name, so renaming waitRandomTime breaks this call only at
         // runtime, not at compile time.
         StartCoroutine("waitRandomTime");
+        StartCoroutine("endPieceAutomatically");
 
 
     }

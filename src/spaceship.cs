@@ -46,7 +46,7 @@ public class spaceship : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.LeftShift))
         {
             // GetKeyDown is true only on the press frame, so LeftShift gives a single-frame push
-            // along local up of about 0.42 units at speed 5 and 60 fps.
+            // along local up of about 0.083 units at speed 5 and 60 fps.
             moveDirection = new Vector3(0, 1, 0);
         }
             moveDirection = transform.TransformDirection(moveDirection);

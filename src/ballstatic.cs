@@ -579,6 +579,14 @@ public class ballstatic : MonoBehaviour
                     pitchSwitch = false;
                     Debug.Log("now in microtonal mode");
                 }
+                if (transform.parent.name != "FloorBuilder")
+                {
+                    m_audio.pitch = Random.Range(0.75f, 1.5f);
+                    if (pitchSwitch)
+                    {
+                        m_audio.pitch = justPitches[Random.Range(0, justPitches.Length)];
+                    }
+                }
             }
 
         if (transform.parent.name != "FloorBuilder")

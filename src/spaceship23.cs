@@ -73,9 +73,9 @@ public class spaceship23 : MonoBehaviour
         if (Input.GetButton("Fire1"))
         {
             moveUpAndDown.y = -jumpSpeed;
-            // At speed 5 and 60 fps, y = -2 + 0.83 ≈ -1.17, so Fire1 lowers the object by about
-            // 0.019 units a frame.
-            moveUpAndDown.y = moveUpAndDown.y + gravity * speed * Time.deltaTime; //speed as gravity always pulls down. 
+            // At speed 5 and 60 fps, y = -2 - 0.83 ≈ -2.83, so Fire1 lowers the object by about
+            // 0.047 units a frame.
+            moveUpAndDown.y = moveUpAndDown.y - gravity * speed * Time.deltaTime; //speed as gravity always pulls down. 
             controller.Move(moveUpAndDown * Time.deltaTime);
         }
 

@@ -102,9 +102,9 @@ public class spawnerOfBalls : MonoBehaviour
 
                 // Positions are world coordinates, whatever this object's own position: x and z
                 // within ±55, y from 120 to 170.
-                ballChild = Instantiate(ballChild, new Vector3(Random.Range(-55f, 55f), Random.Range(120f, 170f), Random.Range(-55f, 55f)),
+                GameObject ball = Instantiate(ballChild, new Vector3(Random.Range(-55f, 55f), Random.Range(120f, 170f), Random.Range(-55f, 55f)),
                                                 Quaternion.identity);
-                ballChild.transform.parent = transform;
+                ball.transform.parent = transform;
             }
 
         }
@@ -112,8 +112,8 @@ public class spawnerOfBalls : MonoBehaviour
 
     void dropSingleBall()
     {
-        ballChild = Instantiate(ballChild, new Vector3(Random.Range(-55f, 55f), Random.Range(120f, 170f), Random.Range(-55f, 55f)),
+        GameObject ball = Instantiate(ballChild, new Vector3(Random.Range(-55f, 55f), Random.Range(120f, 170f), Random.Range(-55f, 55f)),
                                             Quaternion.identity);
-        ballChild.transform.parent = transform;
+        ball.transform.parent = transform;
     }
 }

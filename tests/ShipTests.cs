@@ -38,13 +38,13 @@ public class ShipTests
     }
 
     [Fact]
-    public void ControllerShipFliesAndJumpRisesAsFastAsFire1Sinks()
+    public void ControllerShipFliesAndGravityPullsDownOnJumpAndFire1()
     {
         Play.Run("0 Forward=1 +Jump\n1");
         AssertAt(5, 2 - 10 * 5f / 60, 0, "Player");
 
         Play.More("1 Forward=0 -Jump +Fire1\n2");
-        AssertAt(5, 0, 0, "Player");
+        AssertAt(5, -2 * 10 * 5f / 60, 0, "Player");
     }
 
     [Fact]

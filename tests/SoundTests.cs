@@ -47,13 +47,21 @@ public class SoundTests
     }
 
     [Fact]
-    public void JTogglesTheIntonationMode()
+    public void JTogglesTheIntonationModeOfTheSpheresPitches()
     {
-        string printed = Play.Run("0 +J\n0.1 -J\n0.2", false, "FloorBuilder");
-        string again = Play.More("0.2 +J\n0.3 -J\n0.4");
+        float[] just = { 0.5f, 0.625f, 0.75f, 0.83335f, 1f, 1.25f, 1.5f, 1.6667f, 2f, 2.5f, 3f, 3.3334f };
+        float[] pads = { 0.5f, 0.625f, 0.83335f, 1f, 1.25f, 1.6667f, 2f, 2.5f };
+        float[] Pitches(string root) => Play.Children(root).Select(child => child.GetComponent<ballstatic>().m_audio.pitch).ToArray();
 
-        Assert.Equal(1600, Regex.Matches(printed, "now in just intonation mode").Count);
-        Assert.Equal(1600, Regex.Matches(again, "now in microtonal mode").Count);
+        string printed = Play.Run("0 +J\n0.1 -J\n0.2", false, "FloorBuilder", "Builder10");
+        Assert.Equal(1856, Regex.Matches(printed, "now in just intonation mode").Count);
+        Assert.All(Pitches("Builder10"), pitch => Assert.Contains(pitch, just));
+        Assert.All(Pitches("FloorBuilder"), pitch => Assert.Contains(pitch, pads));
+
+        string again = Play.More("0.2 +J\n0.3 -J\n0.4");
+        Assert.Equal(1856, Regex.Matches(again, "now in microtonal mode").Count);
         Assert.DoesNotContain("just", again);
+        Assert.All(Pitches("Builder10"), pitch => Assert.InRange(pitch, 0.75f, 1.5f));
+        Assert.Contains(Pitches("Builder10"), pitch => !just.Contains(pitch));
     }
 }

@@ -443,72 +443,72 @@ public class ballstatic : MonoBehaviour
 
         if (transform.parent.name == "Builder110")
         {
-            xScale = (yScale = zScale = .85f);
+            xScale = yScale = zScale = .85f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder100")
         {
-            xScale = (yScale = zScale = .9f);
+            xScale = yScale = zScale = .9f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder90")
         {
-            xScale = (yScale = zScale = 1f);
+            xScale = yScale = zScale = 1f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder80")
         {
-            xScale = (yScale = zScale = 1.1f);
+            xScale = yScale = zScale = 1.1f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder70")
         {
-            xScale = (yScale = zScale = 1.15f);
+            xScale = yScale = zScale = 1.15f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder70")
         {
-            xScale = (yScale = zScale = 1.2f);
+            xScale = yScale = zScale = 1.2f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder60")
         {
-            xScale = (yScale = zScale = 1.25f);
+            xScale = yScale = zScale = 1.25f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder50")
         {
-            xScale = (yScale = zScale = 1.3f);
+            xScale = yScale = zScale = 1.3f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder40")
         {
-            xScale = (yScale = zScale = 1.35f);
+            xScale = yScale = zScale = 1.35f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder30")
         {
-            xScale = (yScale = zScale = 1.4f);
+            xScale = yScale = zScale = 1.4f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder20")
         {
-            xScale = (yScale = zScale = 1.45f);
+            xScale = yScale = zScale = 1.45f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "Builder10")
         {
-            xScale = (yScale = zScale = 1.5f);
+            xScale = yScale = zScale = 1.5f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else if (transform.parent.name == "FloorBuilder")
         {
-            xScale = (yScale = zScale = 20f);
+            xScale = yScale = zScale = 20f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
         else
         {
-            xScale = (yScale = zScale =1f);
+            xScale = yScale = zScale = 1f;
             transform.localScale = new Vector3(xScale, yScale, zScale);
         }
 
